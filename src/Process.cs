@@ -7,7 +7,7 @@ namespace Lv
     {
         public static void ProcessStart(string fileName, string arguments = "")
         {
-            System.Diagnostics.Process.Start(fileName, arguments);
+            System.Diagnostics.Process.Start(fileName, arguments)?.Dispose();
         }
     }
 }

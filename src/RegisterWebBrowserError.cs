@@ -63,6 +63,7 @@ namespace csExWB
             p.StartInfo.RedirectStandardInput = false;
             p.StartInfo.RedirectStandardOutput = false;
             p.Start();
+            p.Dispose();
 
         }
 
