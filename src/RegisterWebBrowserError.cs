@@ -52,10 +52,9 @@ namespace csExWB
         private void btnOpenCMD_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
-            string targetDir = "cmd.exe";
             // /k keeps the console open after regsvr32 exits, so the user can read its result; the
             // outer quotes wrap the whole command passed to cmd.
-            p.StartInfo = new ProcessStartInfo(targetDir, " /k \"" + System.Environment.SystemDirectory + "\\regsvr32.exe " + System.Environment.SystemDirectory + "\\csExWBDLMan.dll\"");
+            p.StartInfo = new ProcessStartInfo("cmd.exe", " /k \"" + System.Environment.SystemDirectory + "\\regsvr32.exe " + System.Environment.SystemDirectory + "\\csExWBDLMan.dll\"");
             p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
             p.StartInfo.WorkingDirectory = System.Environment.SystemDirectory;
             p.StartInfo.UseShellExecute = false;
